@@ -72,8 +72,10 @@ public class GameTests
         Assert.DoesNotContain("Killed", output);
         Assert.True(Find("PauseMenu").activeSelf && Find("Text_Paused").activeSelf);
         output = Play("MAIN.TwoPlayer", "Canvas.PlayerShoot", "wait 500", "MAIN.Pause", "Canvas.BotDodge", "wait 2000",
-            "MAIN.Pause", "wait 600");
-        Assert.Contains("Bot plays Killed", output);
+            "MAIN.Pause", "Canvas.PlayerShoot", "wait 600");
+        string resumed = output.Substring(output.IndexOf("Text_Paused hidden", output.IndexOf("Text_Paused shown")));
+        Assert.Contains("Player: bang", resumed);
+        Assert.Contains("Bot plays Killed", resumed);
         Assert.False(Find("PauseMenu").activeSelf || Find("Text_Paused").activeSelf);
     }
 
