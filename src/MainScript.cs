@@ -16,7 +16,7 @@ public class MainScript : MonoBehaviour
     private string CurrentScene;
     public GameObject MuteTrue;
     public GameObject MuteFalse;
-    bool Mute = true;
+    bool SoundOn = true;
     int SceneNum;
 
     void Start()
@@ -39,9 +39,7 @@ public class MainScript : MonoBehaviour
         {
             MuteTrue.SetActive(true);
             MuteFalse.SetActive(false);
-            // Mute is inverted: true means sound is on, so false here records the muted state for
-            // Muted().
-            Mute = false;
+            SoundOn = false;
         }
     }
 
@@ -142,19 +140,19 @@ public class MainScript : MonoBehaviour
 
     public void Muted()
     {
-        if (!Mute)
+        if (!SoundOn)
         {
             AudioListener.volume = 1;
             MuteTrue.SetActive(false);
             MuteFalse.SetActive(true);
-            Mute = true;
+            SoundOn = true;
         }
-        else if(Mute)
+        else if(SoundOn)
         {
             AudioListener.volume = 0;
             MuteTrue.SetActive(true);
             MuteFalse.SetActive(false);
-            Mute = false;
+            SoundOn = false;
         }
     }
 
