@@ -23,7 +23,6 @@ public class MainScript : MonoBehaviour
     {
         // Reset because Replay or EndGame may load this scene while paused with timeScale at 0.
         Time.timeScale = 1;
-        new Rect(0, 0, 0.5f * Screen.width, 0.05f * Screen.height);
         Screen.orientation = ScreenOrientation.LandscapeLeft;
         Text_GameOver.SetActive(false);
         Text_Paused.SetActive(false);

@@ -104,16 +104,7 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width = 800;
-        public static int height = 480;
         public static ScreenOrientation orientation;
-    }
-
-    public struct Rect
-    {
-        public Rect(float x, float y, float width, float height)
-        {
-        }
     }
 
     public static class Random
